@@ -1,0 +1,75 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+[System.Serializable]
+public class LoadingEkrani : MonoBehaviour {
+
+	[System.NonSerialized]
+	private static LoadingEkrani	instance;
+	public	RawImage	panel;
+	public	Text	yazi;
+	public	float	animasyonHizi = 1.25f;
+	private	AsyncOperation	loadingIslemi;
+
+	public	static void LevelYukle (string levelAdi) {
+			if(instance == null)
+			{
+			// Needs a prefab named LoadingEkrani under Resources; it is created once and kept
+			// across scene loads.
+			instance = (LoadingEkrani)Instantiate((GameObject)Resources.Load("LoadingEkrani",typeof(GameObject))).GetComponent(typeof(LoadingEkrani));
+			DontDestroyOnLoad(instance.gameObject);
+			}
+			
+			instance.gameObject.SetActive(true);
+			instance.loadingIslemi = Application.LoadLevelAsync(levelAdi);
+			// Activation waits until the fade is complete, so the new scene does not appear
+			// mid-fade.
+			instance.loadingIslemi.allowSceneActivation = false;
+	}
+
+	public	void Awake () {
+				
+				int Zereo = 0;
+				Color color = panel.color;
+				color.a = Zereo;
+				panel.color = color;
+
+				Zereo = 0;
+				Color colorr = yazi.color;
+				colorr.a = Zereo;
+				yazi.color = colorr;
+	}
+		
+	public	void Update () {
+
+				// Progress stops at 0.9 while activation is held, and "000" pads the number to
+				// three digits.
+				yazi.text ="Loading %"+(loadingIslemi.progress*100).ToString("000");
+			
+			if(loadingIslemi.isDone)
+			{
+						gameObject.SetActive(false);
+			}
+
+			else
+			{
+				float alpha = panel.color.a + animasyonHizi * Time.deltaTime;
+				Color color = panel.color;
+				color.a = alpha;
+				panel.color = color;
+
+
+				float alphaa = yazi.color.a + animasyonHizi * Time.deltaTime;
+				Color colorr = yazi.color;
+				colorr.a = alphaa;
+				yazi.color = colorr;
+
+				// At 1.25 per second the fade reaches full opacity in about 0.8 s.
+				if(panel.color.a >= 1)
+					loadingIslemi.allowSceneActivation = true;
+			}
+	}
+
+
+
+}
