@@ -12,8 +12,7 @@ namespace UnityEngine {
 
 		// The copy's components are copies; a reference to a part of the original points at the copy's own part.
 		public static GameObject Instantiate (GameObject original) {
-			GameObject copy = new GameObject(original.name) { tag = original.tag };
-			copy.activeSelf = original.activeSelf;
+			GameObject copy = new GameObject(original.name) { tag = original.tag, activeSelf = original.activeSelf };
 			var parts = new Dictionary<object, object> { [original] = copy };
 			copy.components.Clear();
 			foreach (Component c in original.components) {
