@@ -21,6 +21,8 @@ public class LoadingEkrani : MonoBehaviour {
 			}
 			
 			instance.gameObject.SetActive(true);
+			// Awake runs once for the kept screen; each load fades in again from transparent.
+			instance.Awake();
 			instance.loadingIslemi = Application.LoadLevelAsync(levelAdi);
 			// Activation waits until the fade is complete, so the new scene does not appear
 			// mid-fade.

@@ -104,6 +104,9 @@ public class JobTests {
 		Assert.Equal("Loading %100", screen.yazi.text);
 		Assert.False(screen.gameObject.activeSelf);
 		Run("click LoadLevelArena", "frames 2");
+		Assert.Equal("City 2 Rainy", Application.loadedLevelName);
+		Assert.InRange(screen.panel.color.a, 0, 0.1f);
+		Run("frames 60");
 		Assert.Equal("Arena", Application.loadedLevelName);
 		Assert.Same(screen, Example.Find<LoadingEkrani>());
 	}
