@@ -31,15 +31,13 @@ public class LoadingEkrani : MonoBehaviour {
 
 	public	void Awake () {
 				
-				int Zereo = 0;
 				Color color = panel.color;
-				color.a = Zereo;
+				color.a = 0;
 				panel.color = color;
 
-				Zereo = 0;
-				Color colorr = yazi.color;
-				colorr.a = Zereo;
-				yazi.color = colorr;
+				Color textColor = yazi.color;
+				textColor.a = 0;
+				yazi.color = textColor;
 	}
 		
 	public	void Update () {
@@ -61,10 +59,10 @@ public class LoadingEkrani : MonoBehaviour {
 				panel.color = color;
 
 
-				float alphaa = yazi.color.a + animasyonHizi * Time.deltaTime;
-				Color colorr = yazi.color;
-				colorr.a = alphaa;
-				yazi.color = colorr;
+				float textAlpha = yazi.color.a + animasyonHizi * Time.deltaTime;
+				Color textColor = yazi.color;
+				textColor.a = textAlpha;
+				yazi.color = textColor;
 
 				// At 1.25 per second the fade reaches full opacity in about 0.8 s.
 				if(panel.color.a >= 1)
