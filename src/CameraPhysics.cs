@@ -78,18 +78,18 @@ public class CameraPhysics : MonoBehaviour {
 				// reversing.
 				speed = Player.GetComponent<Rigidbody>().transform.InverseTransformDirection(Player.GetComponent<Rigidbody>().velocity).z*3;
 				
-				float Ortam = Player.GetComponent<Transform>().eulerAngles.y;
+				float wantedAngleY = Player.GetComponent<Transform>().eulerAngles.y;
 				float carEulerAngleY = target.eulerAngles.y;
-				float cameraEularAngleY = myTransform.eulerAngles.y;
+				float cameraEulerAngleY = myTransform.eulerAngles.y;
 				
 				// When reversing, the camera turns 180 degrees so it looks along the direction of
 				// travel.
 				if(speed < -2)
-					Ortam = Player.GetComponent<Transform>().eulerAngles.y + 180;
+					wantedAngleY = Player.GetComponent<Transform>().eulerAngles.y + 180;
 				
 				// LerpAngle takes the short way across the 0/360 wrap; at dampening 3 and 60 fps
 				// it closes about 5% of the gap per frame.
-				x = Mathf.LerpAngle(cameraEularAngleY, Ortam, rotationDampening * Time.deltaTime);
+				x = Mathf.LerpAngle(cameraEulerAngleY, wantedAngleY, rotationDampening * Time.deltaTime);
 			}
 		}
 
