@@ -79,7 +79,6 @@ public class CameraPhysics : MonoBehaviour {
 				speed = Player.GetComponent<Rigidbody>().transform.InverseTransformDirection(Player.GetComponent<Rigidbody>().velocity).z*3;
 				
 				float wantedAngleY = Player.GetComponent<Transform>().eulerAngles.y;
-				float carEulerAngleY = target.eulerAngles.y;
 				float cameraEulerAngleY = myTransform.eulerAngles.y;
 				
 				// When reversing, the camera turns 180 degrees so it looks along the direction of
@@ -102,11 +101,8 @@ public class CameraPhysics : MonoBehaviour {
 
 		Quaternion rotation = Quaternion.Euler (y, x, 0);
 		Vector3 trueTargetPosition = new Vector3 (0, -targetHeight, 0) - rotation * Vector3.right * targetRight;
-		int layerMask = 1 << 8;
-		layerMask = ~layerMask;
 		
 		Vector3 position = target.position - (rotation * Vector3.forward * (distance-distmod) + trueTargetPosition);
-		Vector3 temp_position = target.position - (rotation * Vector3.forward * 0.1f + trueTargetPosition);
 		
 		myTransform.rotation = rotation;
 		myTransform.position = position;
