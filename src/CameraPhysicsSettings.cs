@@ -14,12 +14,12 @@ public class CameraPhysicsSettings : MonoBehaviour
 	private float	FieldOfView;
 
 
-	private float	RotationCM;
-	private float	RotationCMR;
-	private float	RotationYAR;
-	private float	RotationYER = -0.02f;
-	private float	RotationYA = 1.58f;
-	private float	RotationYE = 1.62f;
+	private float	ShakeHeight;
+	private float	ShakeRight;
+	private float	ShakeRightFrom;
+	private float	ShakeRightTo = -0.02f;
+	private float	ShakeHeightFrom = 1.58f;
+	private float	ShakeHeightTo = 1.62f;
 
 	private float	TargetHeight;
 	private float	TargetRight;
@@ -63,8 +63,8 @@ public class CameraPhysicsSettings : MonoBehaviour
 
 		// Fresh random offsets every frame produce the shake; they are applied only above MphSpeed
 		// 60.
-		RotationCM		= Random.Range(RotationYA,RotationYE);
-		RotationCMR	= Random.Range(RotationYAR,RotationYER);
+		ShakeHeight		= Random.Range(ShakeHeightFrom,ShakeHeightTo);
+		ShakeRight	= Random.Range(ShakeRightFrom,ShakeRightTo);
 
 
 		if(DistanceBool == true)
@@ -101,8 +101,8 @@ public class CameraPhysicsSettings : MonoBehaviour
 
 	public void Oynat()
 	{
- 			Orbit.targetHeight = RotationCM;
- 			Orbit.targetRight = RotationCMR;
+ 			Orbit.targetHeight = ShakeHeight;
+ 			Orbit.targetRight = ShakeRight;
 	}
 
 
