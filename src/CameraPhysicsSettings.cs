@@ -72,10 +72,10 @@ public class CameraPhysicsSettings : MonoBehaviour
 
 			// Field of view widens with speed, capped at 60; e.g. 10 m/s gives Mph 60 and adds 2
 			// degrees.
-			Kamera.gameObject.GetComponent<Camera>().fieldOfView = FieldOfView + (Mph / 30)  ; 
+			Kamera.fieldOfView = FieldOfView + (Mph / 30)  ; 
 
-			if(Kamera.gameObject.GetComponent<Camera>().fieldOfView > 60)
-			Kamera.gameObject.GetComponent<Camera>().fieldOfView = 60; 
+			if(Kamera.fieldOfView > 60)
+			Kamera.fieldOfView = 60; 
 
 		}
 
