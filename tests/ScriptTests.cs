@@ -2,10 +2,10 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// One test a job of ../shared/JOBS.md, through the example's objects, commands and the engine's frames.
-public class JobTests {
+// One test for each thing the scripts do, through the example's objects, commands and the engine's frames.
+public class ScriptTests {
 	// Each test starts the game anew, as a new run of the program would: no objects, no loading screen.
-	public JobTests () {
+	public ScriptTests () {
 		Engine.Objects.Clear();
 		typeof(LoadingEkrani).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		Example.Start();
